@@ -19,6 +19,7 @@ public static class Scenes
     public static GameObject Obj(string name, Transform parent = null, string tag = "Untagged")
     {
         GameObject g = new GameObject(name) { tag = tag };
+        if (parent) g.transform.position = parent.position;
         g.transform.parent = parent;
         return g;
     }

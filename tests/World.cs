@@ -14,6 +14,10 @@ public class World
     {
         Host.Reset();
         Scenes.Register();
+        // The scripts' shared values as a fresh run of the game has them.
+        UIFuel.amount = 1;
+        FullGameTimer.check = 0;
+        EnemyCollision.check = 0;
     }
 
     public static System.Collections.Generic.List<string> Activity { get { return AndroidJavaClass.currentActivity.calls; } }
@@ -41,10 +45,11 @@ public class World
 
     public static int Interstitials { get { return Activity.FindAll(c => c == "showChap(0)").Count; } }
 
-    // Loads a level as the game does, and runs its Start.
+    // Loads a level as the game does, and runs its Start in a frame that takes no time.
     public static void Load(int level)
     {
         Application.LoadLevel(level);
-        Host.Frame(0.01f, 2);
+        Host.Frame(0.01f);
+        Host.Frame(0f);
     }
 }

@@ -110,7 +110,7 @@ namespace UnityEngine
             if (c is Transform t)
             {
                 // A RectTransform takes the place of the plain Transform.
-                if (transform) { t.position = transform.position; t.rotation = transform.rotation; components.Remove(transform); transform.destroyed = true; }
+                if (transform) { t.at = transform.at; t.rotation = transform.rotation; components.Remove(transform); transform.destroyed = true; }
                 transform = t;
             }
             components.Add(c);
@@ -169,7 +169,18 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        public Vector3 position;
+        internal Vector3 at;
+
+        // World position; the children move with it.
+        public Vector3 position
+        {
+            get { return at; }
+            set
+            {
+                foreach (GameObject c in gameObject.children) c.transform.position += value - at;
+                at = value;
+            }
+        }
         public Quaternion rotation = Quaternion.identity;
 
         public Transform parent
