@@ -199,17 +199,17 @@ public class ADManager : MonoBehaviour
         }
 
 
-        // Applies only outside CN with hasInsert_Seconds on; the counter wraps every inserttime
-        // (60 s).
+        // Applies only outside CN with hasInsert_Seconds on; an interstitial shows every
+        // hasInsert_Seconds_time seconds.
         if (!isGuoNei)
         {
             if (hasInsert_Seconds)
             {
                 insertcount += Time.unscaledDeltaTime;
-                if (insertcount >= inserttime)
+                if (insertcount >= hasInsert_Seconds_time)
                 {
                     insertcount = 0;
-           
+                    showInsert();
                 }
             }
             
@@ -367,7 +367,7 @@ public class ADManager : MonoBehaviour
         AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity");
 
-        string b = currentActivity.Call<string>("UnityShowToast", 0);
+        string b = currentActivity.Call<string>("UnityShowToast", str);
 
     }
 
