@@ -132,7 +132,7 @@ public class AndroidMainfestScript
                         {
                             oldstrs[i] = oldstrs[i].Replace(arrfgf[1], rpconent);
                         }
-                        else if (oldstrs[i] != string.Empty)
+                        else if (bjStr != "    Android:")
                         {
                             oldstrs[i] = oldstrs[i].Replace(arrfgf[1], rpconent);
                         }
