@@ -25,9 +25,9 @@ namespace UnityEngine
         public static void OpenURL(string url) { openedURLs.Add(url); Debug.Log("[engine] OpenURL " + url); }
     }
 
-    public enum SystemLanguage { Chinese, English, French, German, Japanese, ChineseSimplified, ChineseTraditional }
+    public enum SystemLanguage { Chinese, English, Japanese, ChineseSimplified, ChineseTraditional }
 
-    public enum KeyCode { None = 0, Escape = 27 }
+    public enum KeyCode { Escape = 27 }
 
     public static class Input
     {
