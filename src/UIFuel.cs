@@ -7,6 +7,7 @@ public class UIFuel : MonoBehaviour {
 	public static float amount=1f;
 
 	void Start () {
+		amount=1f;
 		img.fillAmount = amount;
 	}
 	

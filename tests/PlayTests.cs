@@ -31,7 +31,7 @@ public class PlayTests : World
     }
 
     [Fact]
-    public void FuelDrainsPerTickWarnsWhenLowAndEndsTheGameWhenEmpty()
+    public void FuelDrainsPerTickWarnsWhenLowEndsTheGameWhenEmptyAndRefillsForANewGame()
     {
         Play(1);
         Image gauge = Find("Fuel").GetComponent<Image>();
@@ -53,6 +53,13 @@ public class PlayTests : World
         UIFuel.amount = 0;
         Host.Frame(0.01f);
         Assert.Equal(3, Application.loadedLevel);
+
+        // Replaying from the end screen starts with a full tank.
+        Find("GameOver").GetComponent<GameOver>().Xayebiakoam();
+        Host.Frame(0.01f);
+        Host.Frame(1f, 3);
+        Assert.Equal(1, Application.loadedLevel);
+        Assert.Equal(0.99f, Find("Fuel").GetComponent<Image>().fillAmount, 3);
     }
 
     [Fact]
