@@ -278,11 +278,12 @@ public class ADManager : MonoBehaviour
 
     #region 视频
     /// <summary>
-    /// Clears action so that onVideoComplete routes to adcallback with this index.
+    /// Clears action and falsecb so that the host's callbacks route to adcallback with this index.
     /// </summary>
     public void showVideo(ADCallback adc,int index)
     {
         action = null;
+        falsecb = null;
         print("==showVideo==");
         ADIndex = index;
 
@@ -291,8 +292,7 @@ public class ADManager : MonoBehaviour
         AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity");
         string b = currentActivity.Call<string>("showReward", 0);
 
-        // onVideoComplete runs as soon as the host call returns, so the reward is given here.
-        onVideoComplete();
+        // The host calls onVideoComplete once the video has been watched, so the reward is given there.
 
     }
 
@@ -308,20 +308,19 @@ public class ADManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Stores falsecb for onVideoFailed and onVideoClose; adcallback from an earlier call is left
-    /// in place.
+    /// Stores falsecb for onVideoFailed and onVideoClose, and clears adcallback from an earlier call.
     /// </summary>
     public void showVideo(Action action1, Action falsecb=null)
     {
         action = action1;
         this.falsecb = falsecb;
+        adcallback = null;
 
   
         AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity");
         string b = currentActivity.Call<string>("showReward", 0);
 
-        onVideoComplete();
     }
 
     /// <summary>
@@ -409,7 +408,7 @@ public class ADManager : MonoBehaviour
 
 
     /// <summary>
-    /// When both adcallback and falsecb are set, both are called.
+    /// Calls adcallback or falsecb, whichever the last showVideo set.
     /// </summary>
     public void onVideoFailed()
     {

@@ -28,9 +28,9 @@ public class CarHealth : MonoBehaviour
     {
         HealthDecrease1();
         
-        // Restoring timeScale every frame while health is positive overrides any pause set
-        // elsewhere, such as the busted screen.
-        if(health >= 1) { UnityEngine.Time.timeScale = 1; }
+        // Restores timeScale only once health is back after its own freeze, so a pause set
+        // elsewhere, such as the busted screen, holds.
+        if(health >= 1 && adCount > 0) { UnityEngine.Time.timeScale = 1; adCount = 0; }
 
         else if(health<=0)
         {

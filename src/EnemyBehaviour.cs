@@ -14,16 +14,15 @@ public class EnemyBehaviour : MonoBehaviour {
     public float distance2;
     public float distance3;
     /// <summary>
-    /// Static, so with several enemies the last one updated each frame sets the value the shooters
-    /// read.
+    /// This enemy's distance to the player, read by its own EnemyShoot.
     /// </summary>
-    public static float distance4;
+    public float distance4;
     public GameObject player;
     public float firstshoot;
     /// <summary>
-    /// Static flag shared by all enemies and read by EnemyShoot; the last enemy updated decides it.
+    /// Whether the player is within 20 units of this enemy, read by its own EnemyShoot.
     /// </summary>
-    public static bool inrange;
+    public bool inrange;
     public float speed;
     public float runspeed ;
     public int movepoint;

@@ -23,9 +23,10 @@ public class EnemyShoot : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+        EnemyBehaviour enemy = GetComponent<EnemyBehaviour>();
         // Bands: (70,85] speed 75, (60,70] 55, [40,60] 48, (25,40) 25, (0,25] 10. Beyond 20 units
         // inrange is false, so in practice only the nearest band fires.
-        if (EnemyBehaviour.inrange&&EnemyBehaviour.distance4 > 70 && EnemyBehaviour.distance4 <= 85)
+        if (enemy.inrange&&enemy.distance4 > 70 && enemy.distance4 <= 85)
         {
 
             speed = 75;
@@ -46,7 +47,7 @@ public class EnemyShoot : MonoBehaviour {
 
         }
 
-        if (EnemyBehaviour.distance4 > 60 && EnemyBehaviour.distance4 <= 70 && EnemyBehaviour.inrange)
+        if (enemy.distance4 > 60 && enemy.distance4 <= 70 && enemy.inrange)
         {
 
             speed = 55;
@@ -62,7 +63,7 @@ public class EnemyShoot : MonoBehaviour {
 
 
         }
-        if (EnemyBehaviour.distance4 >= 40 && EnemyBehaviour.distance4 <= 60 && EnemyBehaviour.inrange)
+        if (enemy.distance4 >= 40 && enemy.distance4 <= 60 && enemy.inrange)
         {
 
             speed = 48;
@@ -79,7 +80,7 @@ public class EnemyShoot : MonoBehaviour {
 
         }
 
-        if (EnemyBehaviour.distance4 > 25 && EnemyBehaviour.distance4 < 40 && EnemyBehaviour.inrange)
+        if (enemy.distance4 > 25 && enemy.distance4 < 40 && enemy.inrange)
         {
 
             speed = 25;
@@ -96,7 +97,7 @@ public class EnemyShoot : MonoBehaviour {
 
         }
 
-        if (EnemyBehaviour.distance4 > 0 && EnemyBehaviour.distance4 <= 25 && EnemyBehaviour.inrange)
+        if (enemy.distance4 > 0 && enemy.distance4 <= 25 && enemy.inrange)
         {
 
             speed = 10;

@@ -80,12 +80,14 @@ public class AdTests : World
         ADManager ad = Scenes.MakeADManager(ADManager.gnhw.EN, 3);
         int rewarded = 0, failed = 0;
         ad.showVideo(() => rewarded++, () => failed++);
-        Assert.Equal(1, rewarded);
-        ad.onVideoFailed();
         ad.onVideoClose();
+        ad.onVideoFailed();
+        Assert.Equal(0, rewarded);
         Assert.Equal(2, failed);
-        Assert.Equal(new[] { "showReward(0)", "UnityShowToast(Reward for success)", "UnityShowToast(No advertising for the time being)",
-            "UnityShowToast(No reward for not watching full video)" }, Activity);
+        ad.onVideoComplete();
+        Assert.Equal(1, rewarded);
+        Assert.Equal(new[] { "showReward(0)", "UnityShowToast(No reward for not watching full video)",
+            "UnityShowToast(No advertising for the time being)", "UnityShowToast(Reward for success)" }, Activity);
     }
 
     [Fact]
@@ -99,25 +101,27 @@ public class AdTests : World
         ad.onVideoShow();
         ad.onVideoFailed();
         ad.onVideoClose();
-        Assert.Equal(new[] { "complete 4", "show 4", "failed 4", "close 4" }, listener.heard);
-        Assert.Equal(2, failed);
-        Assert.Equal("UnityShowToast(Watch the full video for a reward)", Activity[4]);
+        ad.onVideoComplete();
+        Assert.Equal(new[] { "show 4", "failed 4", "close 4", "complete 4" }, listener.heard);
+        Assert.Equal(0, failed);
+        Assert.Equal("UnityShowToast(Watch the full video for a reward)", Activity[2]);
     }
 
     [Fact]
-    public void RewardGoesToTheActionFirstAndNowhereWithoutTheADManagerObject()
+    public void RewardGoesToTheLatestRequestAndNowhereWithoutTheADManagerObject()
     {
         ADManager ad = Scenes.MakeADManager(ADManager.gnhw.EN, 3);
         Listener listener = new Listener();
         int rewarded = 0;
         ad.showVideo(listener, 1);
         ad.showVideo(() => rewarded++);
-        Assert.Equal(new[] { "complete 1" }, listener.heard);
+        ad.onVideoComplete();
+        Assert.Empty(listener.heard);
         Assert.Equal(1, rewarded);
         ad.gameObject.name = "Ads";
-        ad.showVideo(() => rewarded++);
+        ad.onVideoComplete();
         Assert.Equal(1, rewarded);
-        Assert.Equal("showReward(0)", Activity[Activity.Count - 1]);
+        Assert.Equal(3, Activity.Count);
     }
 
     [Fact]
@@ -125,6 +129,7 @@ public class AdTests : World
     {
         ADManager ad = Scenes.MakeADManager(ADManager.gnhw.CN, 3);
         ad.showVideo(() => { });
+        ad.onVideoComplete();
         ad.onVideoFailed();
         ad.onVideoClose();
         ad.onVideoShow();

@@ -99,15 +99,15 @@ public class PlayTests : World
         Host.Frame(1f);
         Near(new Vector3(-105, 0, 0), enemy.transform.position);
         Assert.True(enemy.GetComponent<Animation>().IsPlaying("Move_Walk225"));
-        Assert.False(EnemyBehaviour.inrange);
+        Assert.False(enemy.GetComponent<EnemyBehaviour>().inrange);
         Near(new Vector3(-1, 0, 0), enemy.transform.TransformDirection(new Vector3(0, 0, 1)));
 
         Find("Player").transform.position = new Vector3(-105, 0, 20);
         Host.Frame(1f);
         Near(new Vector3(-112, 0, 0), enemy.transform.position);
         Assert.True(enemy.GetComponent<Animation>().IsPlaying("Move_Sprint450"));
-        Assert.True(EnemyBehaviour.inrange);
-        Assert.Equal(20f, EnemyBehaviour.distance4, 3);
+        Assert.True(enemy.GetComponent<EnemyBehaviour>().inrange);
+        Assert.Equal(20f, enemy.GetComponent<EnemyBehaviour>().distance4, 3);
     }
 
     [Fact]
@@ -115,9 +115,10 @@ public class PlayTests : World
     {
         Play(1);
         GameObject enemy = Find("Enemy");
-        enemy.GetComponent<EnemyBehaviour>().enabled = false;
-        EnemyBehaviour.inrange = true;
-        EnemyBehaviour.distance4 = 10;
+        EnemyBehaviour behaviour = enemy.GetComponent<EnemyBehaviour>();
+        behaviour.enabled = false;
+        behaviour.inrange = true;
+        behaviour.distance4 = 10;
         Host.Frame(1f, 3);
         Assert.Null(Find("Bullet(Clone)"));
         Host.Frame(1f);
@@ -131,6 +132,20 @@ public class PlayTests : World
         Assert.NotNull(Find("Bullet(Clone)"));
     }
 
+    [Fact]
+    public void EachEnemyShootsByItsOwnDistanceWhileAnotherIsFarAway()
+    {
+        Play(1);
+        // Unity sets no order between scripts: this near enemy's gun runs after the far Enemy has moved.
+        GameObject near = Scenes.Obj("NearEnemy", new Vector3(0, 0, 10));
+        near.AddComponent<Animation>();
+        Scenes.Add<EnemyShoot>(near, s => { s.bullet = Find("Bullet").GetComponent<Rigidbody>(); s.Muzzle = Find("Muzzle"); s.point = near; });
+        Scenes.Add<EnemyBehaviour>(near, e => e.point1 = e.point2 = e.point3 = near);
+        Host.Frame(1f, 5);
+        Assert.Equal(10f, near.GetComponent<EnemyShoot>().speed);
+        Assert.NotNull(Find("Bullet(Clone)"));
+    }
+
     [Theory]
     [InlineData(80f, 75f)]
     [InlineData(65f, 55f)]
@@ -141,10 +156,11 @@ public class PlayTests : World
     public void EnemyShootBandsSetTheBulletSpeed(float distance, float speed)
     {
         Play(1);
-        Find("Enemy").GetComponent<EnemyBehaviour>().enabled = false;
+        EnemyBehaviour behaviour = Find("Enemy").GetComponent<EnemyBehaviour>();
+        behaviour.enabled = false;
         EnemyShoot shoot = Find("Enemy").GetComponent<EnemyShoot>();
-        EnemyBehaviour.inrange = true;
-        EnemyBehaviour.distance4 = distance;
+        behaviour.inrange = true;
+        behaviour.distance4 = distance;
         Host.Frame(1f);
         Assert.Equal(speed, shoot.speed);
         Assert.Equal(3f, shoot.timer);
@@ -154,13 +170,14 @@ public class PlayTests : World
     public void EnemyHoldsFireOutOfRangeOrBeyondTheBands()
     {
         Play(1);
-        Find("Enemy").GetComponent<EnemyBehaviour>().enabled = false;
+        EnemyBehaviour behaviour = Find("Enemy").GetComponent<EnemyBehaviour>();
+        behaviour.enabled = false;
         EnemyShoot shoot = Find("Enemy").GetComponent<EnemyShoot>();
-        EnemyBehaviour.inrange = false;
-        EnemyBehaviour.distance4 = 10;
+        behaviour.inrange = false;
+        behaviour.distance4 = 10;
         Host.Frame(5f);
-        EnemyBehaviour.inrange = true;
-        EnemyBehaviour.distance4 = 90;
+        behaviour.inrange = true;
+        behaviour.distance4 = 90;
         Host.Frame(5f);
         Assert.Equal(4f, shoot.timer);
         Assert.Null(Find("Bullet(Clone)"));
@@ -340,10 +357,19 @@ public class PlayTests : World
         car.HealthDecrease();
         Assert.Equal(221.6f, car.health, 3);
 
+        // While health lasts, the busted screen's pause holds.
+        Hit(Find("Enemy"));
+        Host.Frame(0.01f, 2);
+        Assert.Equal(0f, Time.timeScale);
+        Find("Bustedscript").GetComponent<BustedIMage>().Bimagebtn();
+
         car.health = 0.5f;
         Host.Frame(0.01f, 3);
         Assert.Equal(0f, Time.timeScale);
         Assert.Equal(1, Interstitials);
+        car.health = 100;
+        Host.Frame(0.01f);
+        Assert.Equal(1f, Time.timeScale);
     }
 
     [Fact]
