@@ -13,17 +13,18 @@ public class EnemyShoot : MonoBehaviour {
     public float timer;
 
     public Transform target;
+    EnemyBehaviour enemy;
     // Use this for initialization
     void Start () {
 
         // The first shot waits 4 seconds; later shots wait 1 second.
         timer = 4f;
         speed = 105f;
+        enemy = GetComponent<EnemyBehaviour>();
     }
 	
 	// Update is called once per frame
 	void Update () {
-        EnemyBehaviour enemy = GetComponent<EnemyBehaviour>();
         // Bands: (70,85] speed 75, (60,70] 55, [40,60] 48, (25,40) 25, (0,25] 10. Beyond 20 units
         // inrange is false, so in practice only the nearest band fires.
         if (enemy.inrange&&enemy.distance4 > 70 && enemy.distance4 <= 85)
