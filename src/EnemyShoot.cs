@@ -37,7 +37,7 @@ public class EnemyShoot : MonoBehaviour {
             if (timer <= 0)
             {
 
-                Rigidbody bulletInstance = Instantiate(bullet, point.transform.position, transform.rotation) as Rigidbody;
+                Rigidbody bulletInstance = Instantiate(bullet, point.transform.position, transform.rotation);
                 // TransformDirection turns the local forward speed into world velocity, so bullets
                 // travel along the shooter's facing.
                 bulletInstance.velocity = transform.TransformDirection(new Vector3(0, 0, speed));
@@ -55,7 +55,7 @@ public class EnemyShoot : MonoBehaviour {
             timer -= Time.deltaTime;
             if (timer <= 0)
             {
-                Rigidbody bulletInstance = Instantiate(bullet, point.transform.position, transform.rotation) as Rigidbody;
+                Rigidbody bulletInstance = Instantiate(bullet, point.transform.position, transform.rotation);
                 bulletInstance.velocity = transform.TransformDirection(new Vector3(0, 0, speed));
                 Instantiate(Muzzle, point.transform.position, transform.rotation);
 
@@ -72,7 +72,7 @@ public class EnemyShoot : MonoBehaviour {
             if (timer <= 0)
             {
 
-                Rigidbody bulletInstance = Instantiate(bullet, point.transform.position, transform.rotation) as Rigidbody;
+                Rigidbody bulletInstance = Instantiate(bullet, point.transform.position, transform.rotation);
                 bulletInstance.velocity = transform.TransformDirection(new Vector3(0, 0, speed));
                 Instantiate(Muzzle, point.transform.position, transform.rotation);
 
@@ -89,7 +89,7 @@ public class EnemyShoot : MonoBehaviour {
             if (timer <= 0)
             {
 
-                Rigidbody bulletInstance = Instantiate(bullet, point.transform.position, transform.rotation) as Rigidbody;
+                Rigidbody bulletInstance = Instantiate(bullet, point.transform.position, transform.rotation);
                 bulletInstance.velocity = transform.TransformDirection(new Vector3(0, 0, speed));
                 Instantiate(Muzzle, point.transform.position, transform.rotation);
 
@@ -106,7 +106,7 @@ public class EnemyShoot : MonoBehaviour {
             if (timer <= 0)
             {
 
-                Rigidbody bulletInstance = Instantiate(bullet, point.transform.position, transform.rotation) as Rigidbody;
+                Rigidbody bulletInstance = Instantiate(bullet, point.transform.position, transform.rotation);
                 bulletInstance.velocity = transform.TransformDirection(new Vector3(0, 0, speed));
                 Instantiate(Muzzle, point.transform.position, transform.rotation);
 
