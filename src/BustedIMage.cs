@@ -29,12 +29,12 @@ public class BustedIMage : MonoBehaviour
             sliderrr.SetActive(false);
             fuel.SetActive(false);
 
-            UnityEngine.GameObject.Find("Bustedscript").GetComponent<BustedIMage>().enabled = false;
-            UnityEngine.GameObject.Find("Player").GetComponent<RCCCarControllerV2>().enabled = false;
-            UnityEngine.GameObject.Find("Player").GetComponent<Radar>().enabled = false;
+            GameObject.Find("Bustedscript").GetComponent<BustedIMage>().enabled = false;
+            GameObject.Find("Player").GetComponent<RCCCarControllerV2>().enabled = false;
+            GameObject.Find("Player").GetComponent<Radar>().enabled = false;
             // A time scale of 0 freezes Time.deltaTime-driven movement and timers while the image
             // is shown.
-            UnityEngine.Time.timeScale = 0;
+            Time.timeScale = 0;
             EnemyCollision.check = 0;
         }
 
@@ -47,13 +47,13 @@ public class BustedIMage : MonoBehaviour
     /// </summary>
     public void Bimagebtn()
     {
-        UnityEngine.Time.timeScale = 1;
+        Time.timeScale = 1;
         sliderrr.SetActive(true);
         fuel.SetActive(true);
 
-        UnityEngine.GameObject.Find("Bustedscript").GetComponent<BustedIMage>().enabled = true;
-        UnityEngine.GameObject.Find("Player").GetComponent<RCCCarControllerV2>().enabled = true;
-        UnityEngine.GameObject.Find("Player").GetComponent<Radar>().enabled = true;
+        GameObject.Find("Bustedscript").GetComponent<BustedIMage>().enabled = true;
+        GameObject.Find("Player").GetComponent<RCCCarControllerV2>().enabled = true;
+        GameObject.Find("Player").GetComponent<Radar>().enabled = true;
         EnemyCollision.check = 0;
         bImage.SetActive(false);
        

@@ -30,11 +30,11 @@ public class CarHealth : MonoBehaviour
         
         // Restores timeScale only once health is back after its own freeze, so a pause set
         // elsewhere, such as the busted screen, holds.
-        if(health >= 1 && adCount > 0) { UnityEngine.Time.timeScale = 1; adCount = 0; }
+        if(health >= 1 && adCount > 0) { Time.timeScale = 1; adCount = 0; }
 
         else if(health<=0)
         {
-            UnityEngine.Time.timeScale = 0;
+            Time.timeScale = 0;
             // adCount keeps the ad to one showing even though this branch runs every frame once
             // health is zero or below.
             if (adCount == 0)

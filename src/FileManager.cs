@@ -103,7 +103,7 @@ public class FileManager : MonoBehaviour
             fs1.Dispose();
         }
 
-        StreamWriter sw1 = new StreamWriter(Path, true, System.Text.Encoding.UTF8);
+        StreamWriter sw1 = new StreamWriter(Path, true, Encoding.UTF8);
 
         sw1.WriteLine(Strings);
         sw1.Close();
