@@ -220,15 +220,15 @@ public class ADManager : MonoBehaviour
         // before it runs, so it can re-register itself through setTimeOut.
         List<Action> keys = new List<Action>(times.Keys);
         
-        for (int indxe = 0; indxe < keys.Count; indxe++)
+        for (int index = 0; index < keys.Count; index++)
         {
             
-            times[keys[indxe]] = times[keys[indxe]] -Time.unscaledDeltaTime;
+            times[keys[index]] = times[keys[index]] -Time.unscaledDeltaTime;
 
-            if (times[keys[indxe]] <= 0)
+            if (times[keys[index]] <= 0)
             {
-                times.Remove(keys[indxe]);
-                keys[indxe]();
+                times.Remove(keys[index]);
+                keys[index]();
             }
         }
 

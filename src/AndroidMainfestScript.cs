@@ -112,7 +112,7 @@ public class AndroidMainfestScript
         
         string tmfile = fpath;
 
-        string oldstrbingfire = string.Empty;
+        string oldstrbefore = string.Empty;
         if (System.IO.File.Exists(tmfile))
         {
             string[] oldstrs = System.IO.File.ReadAllLines(tmfile);
@@ -128,7 +128,7 @@ public class AndroidMainfestScript
                     string[] arrfgf = Regex.Split(oldstrs[i], fgf, RegexOptions.IgnoreCase);
                     if (arrfgf.Length > 1)
                     {
-                        if (arrfgf[0].Equals("    Android") && oldstrbingfire.Contains("applicationIdentifier"))
+                        if (arrfgf[0].Equals("    Android") && oldstrbefore.Contains("applicationIdentifier"))
                         {
                             oldstrs[i] = oldstrs[i].Replace(arrfgf[1], rpconent);
                         }
@@ -141,7 +141,7 @@ public class AndroidMainfestScript
                 }
 
                 // Kept so that the next line can check the key on the line above it.
-                oldstrbingfire = oldstrs[i];
+                oldstrbefore = oldstrs[i];
                
             }
             System.IO.File.WriteAllLines(tmfile, oldstrs);

@@ -25,11 +25,11 @@ public class ItemTransalte : MonoBehaviour {
 
         if (gameObject.GetComponent<Text>())
         {
-            Text texoc = gameObject.GetComponent<Text>();
+            Text text = gameObject.GetComponent<Text>();
             // The font is replaced only when LanguageManager supplies one.
-            if (texoc.font != LanguageManager._instance.font && LanguageManager._instance.font)
+            if (text.font != LanguageManager._instance.font && LanguageManager._instance.font)
             {
-                texoc.font =LanguageManager._instance.font;
+                text.font =LanguageManager._instance.font;
             }
 
             gameObject.GetComponent<Text>().text = transstr;
