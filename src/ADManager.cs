@@ -156,7 +156,7 @@ public class ADManager : MonoBehaviour
         // Works only on Android, and only when the host activity defines showBanner.
         AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject  currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity");
-        string b = currentActivity.Call<string>("showBanner", 0);
+        currentActivity.Call<string>("showBanner", 0);
 
 
     }
@@ -260,7 +260,7 @@ public class ADManager : MonoBehaviour
     {
         AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity");
-        string b = currentActivity.Call<string>("showChap", 0);
+        currentActivity.Call<string>("showChap", 0);
     }
     #endregion
 
@@ -271,7 +271,7 @@ public class ADManager : MonoBehaviour
         AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity");
 
-        string b = currentActivity.Call<string>("showBanner", 0);
+        currentActivity.Call<string>("showBanner", 0);
 
     }
     #endregion
@@ -290,7 +290,7 @@ public class ADManager : MonoBehaviour
         adcallback = adc;
         AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity");
-        string b = currentActivity.Call<string>("showReward", 0);
+        currentActivity.Call<string>("showReward", 0);
 
         // The host calls onVideoComplete once the video has been watched, so the reward is given there.
 
@@ -319,7 +319,7 @@ public class ADManager : MonoBehaviour
   
         AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity");
-        string b = currentActivity.Call<string>("showReward", 0);
+        currentActivity.Call<string>("showReward", 0);
 
     }
 
@@ -366,7 +366,7 @@ public class ADManager : MonoBehaviour
         AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity");
 
-        string b = currentActivity.Call<string>("UnityShowToast", str);
+        currentActivity.Call<string>("UnityShowToast", str);
 
     }
 

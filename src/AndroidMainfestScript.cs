@@ -83,10 +83,9 @@ public class AndroidMainfestScript
 
 
 
-        string tmfile = fpath;
-		if (System.IO.File.Exists(tmfile))
+		if (System.IO.File.Exists(fpath))
 		{
-			string[] oldstrs = System.IO.File.ReadAllLines(tmfile);
+			string[] oldstrs = System.IO.File.ReadAllLines(fpath);
            
 			for (int i = 0; i < oldstrs.Length; i++)
 			{
@@ -100,7 +99,7 @@ public class AndroidMainfestScript
 
 
 			}
-			System.IO.File.WriteAllLines(tmfile, oldstrs);
+			System.IO.File.WriteAllLines(fpath, oldstrs);
 		}
 	}
 
@@ -110,12 +109,11 @@ public class AndroidMainfestScript
         MonoBehaviour.print(rpconent);
        
         
-        string tmfile = fpath;
 
         string oldstrbefore = string.Empty;
-        if (System.IO.File.Exists(tmfile))
+        if (System.IO.File.Exists(fpath))
         {
-            string[] oldstrs = System.IO.File.ReadAllLines(tmfile);
+            string[] oldstrs = System.IO.File.ReadAllLines(fpath);
 
             for (int i = 0; i < oldstrs.Length; i++)
             {
@@ -144,7 +142,7 @@ public class AndroidMainfestScript
                 oldstrbefore = oldstrs[i];
                
             }
-            System.IO.File.WriteAllLines(tmfile, oldstrs);
+            System.IO.File.WriteAllLines(fpath, oldstrs);
         }
     }
 
